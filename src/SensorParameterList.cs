@@ -12,7 +12,7 @@ public class SensorParameterList : MonoBehaviour
     public object[,] Parameters = new object[215, 17]; //object = int or string
 
     // Start is called before the first frame update
-    private void Start()
+    public void Start()
     {
         //Factory
         Parameters[12, 0] = 0; //OPERATION MODE

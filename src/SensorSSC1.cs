@@ -106,7 +106,7 @@ public class SensorSSC1 : MonoBehaviour
         SetPoint2 = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[60, 2];   //Parameter 8, SSC SP2 value
 
         // Auto hysteresis is 3% of the set point plus 40, rounded. For example, 1000 gives 70 and
-        // 750 gives 63. It is written back to the table every frame, so manual edits to row 81 do
+        // 750 gives 62. It is written back to the table every frame, so manual edits to row 81 do
         // not last.
         SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[81, 1] = Mathf.RoundToInt(SetPoint1 * 0.03f + 40); //Parameter 42
         SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[81, 2] = Mathf.RoundToInt(SetPoint2 * 0.03f + 40); //Parameter 42

@@ -60,14 +60,14 @@ public class SensorSSC2 : MonoBehaviour
                 }
                 break;
             case 3:     //WINDOW, SP1, SP2
-                // This window is the reverse of SSC1's: it detects above SetPoint2 and releases
-                // below SetPoint1, and the release check runs last.
-                if (ANALOG_Value > SetPoint2)
+                // The window uses no hysteresis. Between SetPoint2 and SetPoint1 the state is
+                // held.
+                if (ANALOG_Value < SetPoint2)
                 {
                     DETECTION = true;
                 }
 
-                if (ANALOG_Value < SetPoint1)
+                if (ANALOG_Value > SetPoint1)
                 {
                     DETECTION = false;
                 }
