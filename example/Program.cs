@@ -41,7 +41,8 @@ public static class Program
                 case "call":
                     return Call(Find(Words[1]), Words[2], Words.Length > 3 ? Words[3] : null);
                 case "set":
-                    return Set(Find(Words[1]), Words[2], Words[3]);
+                    // The rest of the line is the value; none is an emptied field.
+                    return Set(Find(Words[1]), Words[2], string.Join(" ", Words, 3, Words.Length - 3));
                 case "show":
                     return Show(Find(Words[1]));
                 case "param":

@@ -123,7 +123,7 @@ public static class Scene
             GameObject Pages = Add("Language" + Language, TutorialObject);
             for (int Page = 1; Page <= 45; Page++)
             {
-                Add("Page" + Page, Pages, Language == 0 && Page == 1);
+                Add("Language" + Language + "Page" + Page, Pages, Language == 0 && Page == 1);
             }
         }
         Tutorial.PagesWithPlayAction = new List<bool>();
