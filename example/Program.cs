@@ -68,16 +68,19 @@ public static class Program
         foreach (Component Script in Target.Components)
         {
             MethodInfo Found = Engine.FindMethod(Script, Method, Argument == null ? 0 : 1);
-            if (Found != null && Argument == null)
+            if (Found == null)
+            {
+                continue;
+            }
+            if (Argument == null)
             {
                 Target.SendMessage(Method);
-                return "";
             }
-            if (Found != null)
+            else
             {
                 Target.SendMessage(Method, Convert.ChangeType(Argument, Found.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture));
-                return "";
             }
+            return "";
         }
         throw new Exception("no method " + Method + " on " + Target.name);
     }

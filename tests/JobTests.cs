@@ -140,10 +140,7 @@ public class JobTests : SceneTest
     {
         Assert.Equal("Page 1 of 45", TextOf("PageOfPage"));
         Assert.False(Shown("PlayActionButton"));
-        for (int i = 0; i < 6; i++)
-        {
-            Run("call Tutorial NextPage");
-        }
+        Next(6);
         Assert.Equal("Page 7 of 45", TextOf("PageOfPage"));
         Assert.True(Shown("PlayActionButton"));
         Run("call Tutorial PrevPage");
@@ -158,7 +155,7 @@ public class JobTests : SceneTest
     [Fact]
     public void PlayAction()
     {
-        GoToPage(7);
+        Next(6);
         Light(300);
         Run("call PlayActionScript PlayAction", "wait 1");
         Assert.Equal("... PLAYING ...", TextOf("PlayActionButtonText"));
@@ -173,13 +170,5 @@ public class JobTests : SceneTest
         Assert.Equal("PLAY ACTION", TextOf("PlayActionButtonText"));
         Assert.False(Shown("UserBlockingObject"));
         Assert.Equal(0, Engine.Find("FadeInOut").GetComponent<PlayActionFadeInOut>().Running);
-    }
-
-    protected static void GoToPage(int Page)
-    {
-        for (int i = 1; i < Page; i++)
-        {
-            Run("call Tutorial NextPage");
-        }
     }
 }

@@ -7,10 +7,7 @@ public class PlayActionTests : SceneTest
 {
     private static void Play(int Page, int Reading)
     {
-        for (int i = 1; i < Page; i++)
-        {
-            Run("call Tutorial NextPage");
-        }
+        Next(Page - 1);
         Light(Reading);
         Run("call PlayActionScript PlayAction", "wait 90");
         Assert.Equal("PLAY ACTION", TextOf("PlayActionButtonText"));
@@ -22,10 +19,7 @@ public class PlayActionTests : SceneTest
     [Fact]
     public void TheHandMovesAndPresses()
     {
-        for (int i = 1; i < 7; i++)
-        {
-            Run("call Tutorial NextPage");
-        }
+        Next(6);
         Run("call PlayActionScript PlayAction");
         Transform Hand = Engine.Find("PlayActionScript").transform;
         bool Pressed = false;

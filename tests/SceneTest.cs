@@ -44,6 +44,14 @@ public abstract class SceneTest
         return Engine.Find(Name).GetComponent<Text>().text;
     }
 
+    protected static void Next(int Pages)
+    {
+        for (int i = 0; i < Pages; i++)
+        {
+            Run("call Tutorial NextPage");
+        }
+    }
+
     // The reading, then a few frames for it to run through the sensor.
     protected static void Light(int Value)
     {

@@ -4,14 +4,6 @@ using Xunit;
 // The tutorial's page bounds and the overlay panels tied to their pages.
 public class TutorialTests : SceneTest
 {
-    private static void Next(int Pages)
-    {
-        for (int i = 0; i < Pages; i++)
-        {
-            Run("call Tutorial NextPage");
-        }
-    }
-
     [Fact]
     public void PagingStopsAtTheFirstAndLastPage()
     {
