@@ -25,13 +25,11 @@ public class SensorLEDController : MonoBehaviour
     {
         UpdateParameters();
 
-        // The inputs below are refreshed after the lamps are computed, so the lamps always react
-        // one frame late to the teach state, master link and timer flag.
-        RunLEDController();
-        SetLEDInMainScript();
         TimerRunning = SensorScriptHolder.GetComponent<SensorChannel1>().LEDFlashing;
         IsConnectedToMaster = SensorScriptHolder.GetComponent<SensorMainScript>().IsConnectedToMaster;
         Wire_Teach_State = SensorScriptHolder.GetComponent<SensorTeach>().Wire_Teach_State;
+        RunLEDController();
+        SetLEDInMainScript();
     }
 
     /// <summary>
@@ -164,17 +162,16 @@ public class SensorLEDController : MonoBehaviour
                 //TIMER
                 if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 0)  //time unit
                 {
-                    // CH1_delay is an int, so these divisions are integer divisions. Any CH1_delay
-                    // below 100000 gives 0, which the clamp below raises to 0.025 s.
-                    timer_flash_value = ((CH1_delay / 100) / 1000); //converting value to seconds
+                    // The flash half-period is a hundredth of the delay in seconds.
+                    timer_flash_value = ((CH1_delay / 100f) / 1000); //converting value to seconds
                 }
                 else if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 1)
                 {
-                    timer_flash_value = ((CH1_delay * 1000) / 100) / 1000; //converting value to seconds
+                    timer_flash_value = ((CH1_delay * 1000) / 100f) / 1000; //converting value to seconds
                 }
                 else
                 {
-                    timer_flash_value = ((CH1_delay * 60 * 1000) / 100) / 1000; //converting value to seconds
+                    timer_flash_value = ((CH1_delay * 60 * 1000) / 100f) / 1000; //converting value to seconds
                 }
 
                 // The flash half-period is clamped to the range 0.025..0.1 s, so yellow toggles at

@@ -69,12 +69,17 @@ public class IndicationTests : SceneTest
     [Fact]
     public void RunningTimerFlashesYellow()
     {
-        Run("param 64 3 1", "param 64 4 1", "param 64 5 100");
+        // A 10 s delay flashes with a half-period of a hundredth of it, 0.1 s or five frames.
+        Run("param 64 3 1", "param 64 4 1", "param 64 5 10");
         Light(1500);
         Light(0);
-        List<bool> Yellow = Frames(10, () => Sensor.YellowLED);
-        Assert.Contains(true, Yellow);
-        Assert.Contains(false, Yellow);
+        List<bool> Yellow = Frames(20, () => Sensor.YellowLED);
+        int Toggles = 0;
+        for (int i = 1; i < Yellow.Count; i++)
+        {
+            Toggles += Yellow[i] != Yellow[i - 1] ? 1 : 0;
+        }
+        Assert.InRange(Toggles, 3, 4);
         Assert.False(Sensor.PIN4);
     }
 
