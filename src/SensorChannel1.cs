@@ -44,7 +44,7 @@ public class SensorChannel1 : MonoBehaviour
     /// Timer state persists across frames. Changing TimerMode at runtime keeps TimerRunning and
     /// TIMER, so the new mode starts from the old mode's state.
     /// </summary>
-    bool TimerRunning;
+    bool TimerRunning, LastLOGIC;
     public bool LEDFlashing;
     float StartTime;
 
@@ -274,7 +274,7 @@ public class SensorChannel1 : MonoBehaviour
             // The same as mode 4 but triggered by LOGIC going false. A LOGIC of true ends the
             // pulse and rearms it.
             case 5: // single shot logic low
-                if (LOGIC == false && TimerRunning == false)
+                if (LOGIC == false && LastLOGIC == true && TimerRunning == false)
                 {
                     TIMER = true;
                     StartTime = Time.time;
@@ -294,6 +294,7 @@ public class SensorChannel1 : MonoBehaviour
                 }
                 break;
         }
+        LastLOGIC = LOGIC;
         // Any inverter value other than 0 or 1 leaves SO1 at its last value.
         switch (Inverter)
         {

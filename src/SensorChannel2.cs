@@ -17,10 +17,10 @@ public class SensorChannel2 : MonoBehaviour
     private int Configuration, TimerMode, TimerScale, Logic, Inverter;
     private float Delay;
     /// <summary>
-    /// TimerRunning and StartTime persist across frames. They are the only state the timer modes
-    /// keep between calls.
+    /// TimerRunning, LastLOGIC and StartTime persist across frames. They are the only state the
+    /// timer modes keep between calls.
     /// </summary>
-    private bool TimerRunning;
+    private bool TimerRunning, LastLOGIC;
     private float StartTime;
 
 
@@ -239,7 +239,7 @@ public class SensorChannel2 : MonoBehaviour
             case 5:     //SINGLE SHOT OFF-DELAY
                 // This mirrors mode 4 on the falling edge. A high LOGIC clears both the pulse and
                 // the timer.
-                if (!LOGIC && !TimerRunning)
+                if (!LOGIC && LastLOGIC && !TimerRunning)
                 {
                     TIMER = true;
                     StartTime = Time.time;
@@ -261,6 +261,7 @@ public class SensorChannel2 : MonoBehaviour
                 }
                 break;
         }
+        LastLOGIC = LOGIC;
 
         // An Inverter value other than 0 or 1 leaves SO2 unchanged.
         switch (Inverter)

@@ -166,6 +166,10 @@ public class SwitchingTests : SceneTest
     [Fact]
     public void SingleShotGivesOnePulseWhileTheInputHolds()
     {
+        // Off-delay one-shot on channel 2 while the input is already low: no falling edge, no pulse.
+        Light(1500);
+        Run("param 65 8 0", "param 65 5 250", "param 65 3 5", "wait 0.04");
+        Assert.False(Sensor.SO2);
         Run("param 64 3 4", "param 64 5 250");
         Light(1500);
         Light(0);
