@@ -10,8 +10,8 @@ public class FactoryReset : MonoBehaviour
 
     public void ResetParametersToFactoryDefault()
     {
-        // SensorParameterList.Start writes the factory values.
-        SensorScriptHolder.GetComponent<SensorParameterList>().Start();
+        // SensorParameterList.Awake writes the factory values.
+        SensorScriptHolder.GetComponent<SensorParameterList>().Awake();
         PanelParms.GetComponent<SensorParametersController>().UpdateFields();
     }
 }

@@ -11,8 +11,8 @@ public class SensorParameterList : MonoBehaviour
     /// </summary>
     public object[,] Parameters = new object[215, 17]; //object = int or string
 
-    // Start is called before the first frame update
-    public void Start()
+    // Awake is called when the scene loads, before any Start reads the table
+    public void Awake()
     {
         //Factory
         Parameters[12, 0] = 0; //OPERATION MODE

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine, which does not run here and is not rebuilt. It holds only
 // the members that the scripts in src/ use, and Engine, the player loop that Unity would run: frames
-// of a fixed 0.02 s that call Start once, then Update, on the components of active objects.
+// of a fixed 0.02 s that call Awake and Start once, then Update, on the components of active
+// objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,6 +38,14 @@ namespace UnityEngine
             Frames++;
             Time.time = Frames * FrameTime;
             Component[] components = Components.ToArray();
+            foreach (Component c in components)
+            {
+                if (!c.Awoken && !c.Destroyed && c.gameObject.activeInHierarchy)
+                {
+                    c.Awoken = true;
+                    Call(c, "Awake", new object[0]);
+                }
+            }
             foreach (Component c in components)
             {
                 if (!c.Started && !c.Destroyed && c.gameObject.activeInHierarchy)
@@ -232,7 +241,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        internal bool Started, Destroyed;
+        internal bool Awoken, Started, Destroyed;
 
         public T GetComponent<T>() where T : Component
         {
