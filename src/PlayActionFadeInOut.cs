@@ -18,20 +18,17 @@ public class PlayActionFadeInOut : MonoBehaviour
     {
         if(Running == 1)
         {
-            // Alpha is written before stepping, so the final frame's clamped value lands next
-            // frame only if still running.
-            GetComponent<CanvasGroup>().alpha = AlphaValue;
             AlphaValue += Time.deltaTime;
             if(AlphaValue > 1)
             {
                 Running = 2;
                 AlphaValue = 1;
             }
+            GetComponent<CanvasGroup>().alpha = AlphaValue;
         }
 
         if(Running == 3)
         {
-            GetComponent<CanvasGroup>().alpha = AlphaValue;
             // Halved rate gives a two-second fade-out.
             AlphaValue -= (Time.deltaTime / 2);
             if (AlphaValue < 0)
@@ -39,6 +36,7 @@ public class PlayActionFadeInOut : MonoBehaviour
                 Running = 0;
                 AlphaValue = 0;
             }
+            GetComponent<CanvasGroup>().alpha = AlphaValue;
         }
     }
 }
