@@ -640,12 +640,12 @@ public class PlayActions : MonoBehaviour
 
         if (WichButtonToPress == "Byte2")
         {
-            ProcessDataScript.GetComponent<IOLinkProcessData>().HexFieldClicked((int)2);
+            ProcessDataScript.GetComponent<IOLinkProcessData>().HexFieldClicked(2);
         }
 
         if (WichButtonToPress == "Byte4")
         {
-            ProcessDataScript.GetComponent<IOLinkProcessData>().HexFieldClicked((int)4);
+            ProcessDataScript.GetComponent<IOLinkProcessData>().HexFieldClicked(4);
         }
 
         if (WichButtonToPress == "SensorParameters")
